@@ -1,0 +1,28 @@
+namespace WelraVan
+{
+
+	using System;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+
+/// <summary>
+/// Outgoing dispatch interface of the timer; its Guid must match the IID used in the timer
+/// provider's Init.
+/// </summary>
+[ComImport]
+[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+[Guid("A6BBAFBC-E808-409A-A716-EDFEA52DE28C")]
+[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible)]
+public interface __xnTimer
+{
+    /// <summary>
+    /// OnTimer carries no arguments; DispId 1 is how the component calls it.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+    [DispId(1)]
+    void OnTimer();
+}
+
+[ComVisible(false)]
+public delegate void __xnTimer_OnTimerEventHandler();
+}
