@@ -19,6 +19,17 @@ namespace ConceptComTimeSurvey
         [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void ChangeRilRight();
     }
+    public enum xn_eTimeSurveyProductionSheets
+    {
+    }
+    public enum xn_eWriteAndCheckRollBacks
+    {
+        eRollBackOnError
+    }
+    public enum xn_eTimeSurveyModes
+    {
+        eSurveyModeProduction
+    }
     [ComImport]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     [Guid("C7EB4342-F050-4F9F-99A3-29FFA16CAF45")]
@@ -95,6 +106,11 @@ namespace ConceptComTimeSurvey
         void ResetSurveyID();
     }
     [ComImport]
+    [Guid("F66E4C6B-0189-465F-9E47-D0FF234F0CAD")]
+    public interface cptTimeSurveyObj : _cptTimeSurveyObj
+    {
+    }
+    [ComImport]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     [Guid("05D9EF47-93D8-4CD5-AFAF-98275D3778FE")]
     public interface _cptTimeSurveyErrs : IEnumerable
@@ -109,6 +125,11 @@ namespace ConceptComTimeSurvey
         #pragma warning disable 108,114
         new IEnumerator GetEnumerator();
         #pragma warning restore 108,114
+    }
+    [ComImport]
+    [Guid("05D9EF47-93D8-4CD5-AFAF-98275D3778FE")]
+    public interface cptTimeSurveyErrs : _cptTimeSurveyErrs
+    {
     }
     [ComImport]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
@@ -129,6 +150,11 @@ namespace ConceptComTimeSurvey
         void RestoreOriginalQuantities([In] bool bRestoreChildren=true);
     }
     [ComImport]
+    [Guid("96532072-CFC2-48A2-977C-DE9EFCDFE5D3")]
+    public interface cptTimeSurveyDets : _cptTimeSurveyDets
+    {
+    }
+    [ComImport]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     [Guid("83D79B85-B41C-4F8C-8E15-4E4E836B264A")]
     public interface _cptTimeSurveyQty
@@ -138,6 +164,17 @@ namespace ConceptComTimeSurvey
     }
     [ComVisible(false)]
     public delegate void __cptTimeSurveyQty_ChangeRilRightEventHandler();
+    /// <summary>
+    /// The events object of the component: the caller's runtime reads ComEventInterface to find the
+    /// provider that maps ChangeRilRight onto the __cptTimeSurveyQty connection point.
+    /// </summary>
+    [ComEventInterface(typeof(__cptTimeSurveyQty), typeof(__cptTimeSurveyQty_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface __cptTimeSurveyQty_Event
+    {
+        event __cptTimeSurveyQty_ChangeRilRightEventHandler ChangeRilRight;
+    }
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
     public sealed class __cptTimeSurveyQty_SinkHelper : __cptTimeSurveyQty
     {
@@ -244,6 +281,11 @@ namespace ConceptComTimeSurvey
             {
                 Monitor.Exit(this);
             }
+        }
+        event __cptTimeSurveyQty_ChangeRilRightEventHandler __cptTimeSurveyQty_Event.ChangeRilRight
+        {
+            add { this.add_ChangeRilRight(value); }
+            remove { this.remove_ChangeRilRight(value); }
         }
         /// <summary>
         /// The argument must implement IConnectionPointContainer; otherwise the cast throws here,

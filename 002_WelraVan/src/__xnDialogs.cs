@@ -75,4 +75,22 @@ public delegate void __xnDialogs_TypeChangeEventHandler([In] int hDlg);
 
 [ComVisible(false)]
 public delegate void __xnDialogs_WMCommandEventHandler([In] int hDlg, [In] [Out] ref int wParam, [In] [Out] ref int lParam);
+
+/// <summary>
+/// Events object of the dialog component: the caller's runtime reads ComEventInterface to create
+/// the provider that maps these events onto the __xnDialogs connection point.
+/// </summary>
+[ComEventInterface(typeof(__xnDialogs), typeof(__xnDialogs_EventProvider))]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
+[ComVisible(false)]
+public interface __xnDialogs_Event
+{
+    event __xnDialogs_WMCommandEventHandler WMCommand;
+    event __xnDialogs_InitDialogEventHandler InitDialog;
+    event __xnDialogs_FileChangeEventHandler FileChange;
+    event __xnDialogs_FolderChangeEventHandler FolderChange;
+    event __xnDialogs_DialogOKEventHandler DialogOK;
+    event __xnDialogs_TypeChangeEventHandler TypeChange;
+    event __xnDialogs_DialogCloseEventHandler DialogClose;
+}
 }

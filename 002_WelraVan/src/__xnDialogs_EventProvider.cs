@@ -516,6 +516,48 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
         }
     }
 
+    event __xnDialogs_WMCommandEventHandler __xnDialogs_Event.WMCommand
+    {
+        add { add_WMCommand(value); }
+        remove { remove_WMCommand(value); }
+    }
+
+    event __xnDialogs_InitDialogEventHandler __xnDialogs_Event.InitDialog
+    {
+        add { add_InitDialog(value); }
+        remove { remove_InitDialog(value); }
+    }
+
+    event __xnDialogs_FileChangeEventHandler __xnDialogs_Event.FileChange
+    {
+        add { add_FileChange(value); }
+        remove { remove_FileChange(value); }
+    }
+
+    event __xnDialogs_FolderChangeEventHandler __xnDialogs_Event.FolderChange
+    {
+        add { add_FolderChange(value); }
+        remove { remove_FolderChange(value); }
+    }
+
+    event __xnDialogs_DialogOKEventHandler __xnDialogs_Event.DialogOK
+    {
+        add { add_DialogOK(value); }
+        remove { remove_DialogOK(value); }
+    }
+
+    event __xnDialogs_TypeChangeEventHandler __xnDialogs_Event.TypeChange
+    {
+        add { add_TypeChange(value); }
+        remove { remove_TypeChange(value); }
+    }
+
+    event __xnDialogs_DialogCloseEventHandler __xnDialogs_Event.DialogClose
+    {
+        add { add_DialogClose(value); }
+        remove { remove_DialogClose(value); }
+    }
+
     /// <summary>
     /// The cast throws InvalidCastException at once if the object does not implement
     /// IConnectionPointContainer.
@@ -533,6 +575,40 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
     {
         Finalize();
         System.GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Unadvises every sink still listed and releases the connection point, as the remove methods
+    /// do when the last sink goes; Dispose calls it.
+    /// </summary>
+    void Finalize()
+    {
+        System.Threading.Monitor.Enter(this);
+        try
+        {
+            if (m_ConnectionPoint != null)
+            {
+                int cnt = m_aEventSinkHelpers.Count;
+                int index = 0;
+                if ((0 < cnt))
+                {
+                    do
+                    {
+                        var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        index = (index + 1);
+                    }
+                    while ((index < cnt));
+                }
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+        finally
+        {
+            System.Threading.Monitor.Exit(this);
+        }
     }
 }
 }

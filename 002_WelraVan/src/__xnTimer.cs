@@ -25,4 +25,16 @@ public interface __xnTimer
 
 [ComVisible(false)]
 public delegate void __xnTimer_OnTimerEventHandler();
+
+/// <summary>
+/// Events object of the timer: the caller's runtime reads ComEventInterface to create the provider
+/// that maps OnTimer onto the __xnTimer connection point.
+/// </summary>
+[ComEventInterface(typeof(__xnTimer), typeof(__xnTimer_EventProvider))]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
+[ComVisible(false)]
+public interface __xnTimer_Event
+{
+    event __xnTimer_OnTimerEventHandler OnTimer;
+}
 }

@@ -99,6 +99,12 @@ internal sealed class __xnTimer_EventProvider : __xnTimer_Event, IDisposable
         }
     }
 
+    event __xnTimer_OnTimerEventHandler __xnTimer_Event.OnTimer
+    {
+        add { add_OnTimer(value); }
+        remove { remove_OnTimer(value); }
+    }
+
     public __xnTimer_EventProvider(object container)
     {
         m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)container;
@@ -108,6 +114,40 @@ internal sealed class __xnTimer_EventProvider : __xnTimer_Event, IDisposable
     {
         Finalize();
         System.GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Unadvises every sink still listed and releases the connection point, as the remove methods
+    /// do when the last sink goes; Dispose calls it.
+    /// </summary>
+    void Finalize()
+    {
+        System.Threading.Monitor.Enter(this);
+        try
+        {
+            if (m_ConnectionPoint != null)
+            {
+                int cnt = m_aEventSinkHelpers.Count;
+                int index = 0;
+                if ((0 < cnt))
+                {
+                    do
+                    {
+                        var sinkHelper = (__xnTimer_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                        index = (index + 1);
+                    }
+                    while ((index < cnt));
+                }
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+        finally
+        {
+            System.Threading.Monitor.Exit(this);
+        }
     }
 }
 }
