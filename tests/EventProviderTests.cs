@@ -67,7 +67,7 @@ namespace Tests
             Assert.Equal(7, got.Count);
         }
 
-        // Job 3: OnTimer reaches a hooked handler until Dispose.
+        // Job 3: OnTimer reaches every hooked handler until Dispose unadvises them all.
         [Fact]
         public void OnTimerReachesHookedHandlerUntilDisposed()
         {
