@@ -22,6 +22,10 @@ namespace Example
             quantityEvents.ChangeRilRight -= changeRilRight;
             Console.WriteLine("  unhooked; raising ChangeRilRight again");
             quantity.Raise("ChangeRilRight");
+            quantityEvents.ChangeRilRight += changeRilRight;
+            ((IDisposable)quantityEvents).Dispose();
+            Console.WriteLine("  hooked again and disposed; raising ChangeRilRight again");
+            quantity.Raise("ChangeRilRight");
 
             Console.WriteLine("Dialog component");
             var dialog = new StandInComponent(typeof(__xnDialogs));

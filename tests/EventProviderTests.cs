@@ -8,7 +8,7 @@ namespace Tests
 
     public class EventProviderTests
     {
-        // Job 1: ChangeRilRight reaches a hooked handler, and no longer after -=.
+        // Job 1: ChangeRilRight reaches a hooked handler, and no longer after -= or Dispose.
         [Fact]
         public void ChangeRilRightReachesHookedHandlerUntilUnhooked()
         {
@@ -20,6 +20,9 @@ namespace Tests
             events.ChangeRilRight += handler;
             component.Raise("ChangeRilRight");
             events.ChangeRilRight -= handler;
+            component.Raise("ChangeRilRight");
+            events.ChangeRilRight += handler;
+            ((System.IDisposable)events).Dispose();
             component.Raise("ChangeRilRight");
 
             Assert.Equal(1, calls);

@@ -297,8 +297,25 @@ namespace ConceptComTimeSurvey
         }
         public void Dispose()
         {
-            // Dispose only suppresses finalization; sinks still advised stay connected until each
-            // handler is removed.
+            // Dispose unadvises every sink still listed and releases the connection point, as
+            // remove_ChangeRilRight does when the last handler goes.
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
+                        this.m_ConnectionPoint.Unadvise(((__cptTimeSurveyQty_SinkHelper)this.m_aEventSinkHelpers[i]).m_dwCookie);
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
     }
