@@ -204,13 +204,10 @@ namespace ConceptComTimeSurvey
         private IConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-
-            IConnectionPoint connectionPoint=null;
-            // This GUID must match the one on __cptTimeSurveyQty, because FindConnectionPoint
-            // looks the outgoing interface up by IID.
-            Guid eventGuid = new Guid("5CB0128A-EBC9-4E07-A988-1C44B2D801A6");
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventGuid, out connectionPoint);
-            this.m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+            // FindConnectionPoint looks the outgoing interface up by IID, the GUID on
+            // __cptTimeSurveyQty.
+            Guid eventGuid = typeof(__cptTimeSurveyQty).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventGuid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
         public void add_ChangeRilRight(__cptTimeSurveyQty_ChangeRilRightEventHandler handler)
@@ -226,12 +223,10 @@ namespace ConceptComTimeSurvey
                 if (this.m_ConnectionPoint == null)
                     this.Init();
                 __cptTimeSurveyQty_SinkHelper sinkHelper = new __cptTimeSurveyQty_SinkHelper();
-                int cookie = 0;
                 // Advise runs before the delegate is set, so a notification arriving in between
                 // reaches a sink with a null delegate; ChangeRilRight checks for null for that
                 // reason.
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ChangeRilRightDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }

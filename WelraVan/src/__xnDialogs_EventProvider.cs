@@ -15,17 +15,13 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     /// <summary>
-    /// Runs lazily on the first subscription; the IID given here must match the Guid on the
-    /// __xnDialogs interface or no connection point is found.
+    /// Runs lazily on the first subscription; the connection point is found by the IID, the Guid on
+    /// the __xnDialogs interface.
     /// </summary>
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-        tmp = null;
-        System.Guid iid;
-        iid = new Guid(new byte[] {217, 85, 210, 20, 147, 171, 241, 64, 166, 209, 173, 236, 2, 130, 147, 92});
-        m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmp);
-        m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+        System.Guid iid = typeof(__xnDialogs).GUID;
+        m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
         // The sink list is created together with the connection point, and both are set back to
         // null together when the last handler is removed.
         m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -47,11 +43,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnDialogs_SinkHelper();
-            int cookie = 0;
             // Advise runs before the handler is stored and the sink is listed, so if it throws,
             // nothing is added to the list.
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_WMCommandDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -126,9 +120,7 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnDialogs_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_InitDialogDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -193,9 +185,7 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnDialogs_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_FileChangeDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -260,9 +250,7 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnDialogs_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_FolderChangeDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -328,9 +316,7 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnDialogs_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_DialogOKDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -395,9 +381,7 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnDialogs_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_TypeChangeDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
@@ -462,9 +446,7 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnDialogs_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_DialogCloseDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }

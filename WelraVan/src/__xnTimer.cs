@@ -6,8 +6,8 @@ namespace WelraVan
 	using System.Runtime.InteropServices;
 
 /// <summary>
-/// Outgoing dispatch interface of the timer; its Guid must match the IID used in the timer
-/// provider's Init.
+/// Outgoing dispatch interface of the timer; its Guid is the IID by which the timer provider's
+/// Init finds the connection point.
 /// </summary>
 [ComImport]
 [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

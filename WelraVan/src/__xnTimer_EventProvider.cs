@@ -14,16 +14,12 @@ internal sealed class __xnTimer_EventProvider : __xnTimer_Event, IDisposable
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
     /// <summary>
-    /// The IID must match the Guid on the __xnTimer interface.
+    /// The connection point is found by the IID, the Guid on the __xnTimer interface.
     /// </summary>
     private void Init()
     {
-        System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-        tmp = null;
-        System.Guid iid;
-        iid = new Guid(new byte[] {188, 175, 187, 166, 8, 232, 154, 64, 167, 22, 237, 254, 165, 45, 226, 140});
-        m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmp);
-        m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+        System.Guid iid = typeof(__xnTimer).GUID;
+        m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
         m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
@@ -41,9 +37,7 @@ internal sealed class __xnTimer_EventProvider : __xnTimer_Event, IDisposable
                 Init();
             }
             var sinkHelper = new __xnTimer_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(sinkHelper, out cookie);
-            sinkHelper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
             sinkHelper.m_OnTimerDelegate = handler;
             m_aEventSinkHelpers.Add(sinkHelper);
         }
