@@ -254,7 +254,7 @@ namespace ConceptComTimeSurvey
                         // Only the first sink whose delegate equals the handler is removed, so a
                         // handler added twice must be removed twice, each removal dropping one
                         // Advise cookie.
-                        if (sinkHelper.m_ChangeRilRightDelegate != null && (sinkHelper.m_ChangeRilRightDelegate.Equals(handler)))
+                        if (sinkHelper.m_ChangeRilRightDelegate != null && sinkHelper.m_ChangeRilRightDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);

@@ -68,14 +68,14 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
                         // The null check skips sinks that belong to other event kinds, since all
                         // kinds share the same list.
-                        if ((sinkHelper.m_WMCommandDelegate != null && sinkHelper.m_WMCommandDelegate.Equals(handler)))
+                        if (sinkHelper.m_WMCommandDelegate != null && sinkHelper.m_WMCommandDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             // The cookie stored at add time identifies this sink to the connection
@@ -84,7 +84,7 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             // cnt is the count before removal, so cnt > 1 means other sinks, of
                             // any event kind, are still advised and the connection point must be
                             // kept.
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -95,9 +95,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -142,16 +142,16 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
-                        if ((sinkHelper.m_InitDialogDelegate != null && sinkHelper.m_InitDialogDelegate.Equals(handler)))
+                        if (sinkHelper.m_InitDialogDelegate != null && sinkHelper.m_InitDialogDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -160,9 +160,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -207,16 +207,16 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
-                        if ((sinkHelper.m_FileChangeDelegate != null && sinkHelper.m_FileChangeDelegate.Equals(handler)))
+                        if (sinkHelper.m_FileChangeDelegate != null && sinkHelper.m_FileChangeDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -225,9 +225,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -272,16 +272,16 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
-                        if ((sinkHelper.m_FolderChangeDelegate != null && sinkHelper.m_FolderChangeDelegate.Equals(handler)))
+                        if (sinkHelper.m_FolderChangeDelegate != null && sinkHelper.m_FolderChangeDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -290,9 +290,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -338,16 +338,16 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
-                        if ((sinkHelper.m_DialogOKDelegate != null && sinkHelper.m_DialogOKDelegate.Equals(handler)))
+                        if (sinkHelper.m_DialogOKDelegate != null && sinkHelper.m_DialogOKDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -356,9 +356,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -403,16 +403,16 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
-                        if ((sinkHelper.m_TypeChangeDelegate != null && sinkHelper.m_TypeChangeDelegate.Equals(handler)))
+                        if (sinkHelper.m_TypeChangeDelegate != null && sinkHelper.m_TypeChangeDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -421,9 +421,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -468,16 +468,16 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
-                        if ((sinkHelper.m_DialogCloseDelegate != null && sinkHelper.m_DialogCloseDelegate.Equals(handler)))
+                        if (sinkHelper.m_DialogCloseDelegate != null && sinkHelper.m_DialogCloseDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -486,9 +486,9 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -572,15 +572,15 @@ internal sealed class __xnDialogs_EventProvider : __xnDialogs_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnDialogs_SinkHelper)m_aEventSinkHelpers[index];
                         m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                 m_ConnectionPoint = null;

@@ -60,17 +60,17 @@ internal sealed class __xnTimer_EventProvider : __xnTimer_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnTimer_SinkHelper)m_aEventSinkHelpers[index];
-                        if ((sinkHelper.m_OnTimerDelegate != null && sinkHelper.m_OnTimerDelegate.Equals(handler)))
+                        if (sinkHelper.m_OnTimerDelegate != null && sinkHelper.m_OnTimerDelegate.Equals(handler))
                         {
                             m_aEventSinkHelpers.RemoveAt(index);
                             // The cookie from Advise identifies this sink to the connection point.
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            if ((cnt > 1))
+                            if (cnt > 1)
                             {
                                 break;
                             }
@@ -81,9 +81,9 @@ internal sealed class __xnTimer_EventProvider : __xnTimer_Event, IDisposable
                             m_aEventSinkHelpers = null;
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
             }
         }
@@ -123,15 +123,15 @@ internal sealed class __xnTimer_EventProvider : __xnTimer_Event, IDisposable
             {
                 int cnt = m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < cnt))
+                if (0 < cnt)
                 {
                     do
                     {
                         var sinkHelper = (__xnTimer_SinkHelper)m_aEventSinkHelpers[index];
                         m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < cnt));
+                    while (index < cnt);
                 }
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
                 m_ConnectionPoint = null;
