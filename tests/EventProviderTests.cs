@@ -8,7 +8,7 @@ namespace Tests
 
     public class EventProviderTests
     {
-        // Job 1: ChangeRilRight reaches a hooked handler, and no longer after -= or Dispose.
+        // ChangeRilRight reaches a hooked handler, and no longer after -= or Dispose.
         [Fact]
         public void ChangeRilRightReachesHookedHandlerUntilUnhooked()
         {
@@ -28,7 +28,7 @@ namespace Tests
             Assert.Equal(1, calls);
         }
 
-        // Job 2: each dialog callback reaches only its own handler with its arguments, the ref
+        // Each dialog callback reaches only its own handler with its arguments, the ref
         // arguments come back to the component, -= unhooks one, and Dispose unhooks the rest.
         [Fact]
         public void DialogEventsReachTheirOwnHandlersAndReturnRefValues()
@@ -70,7 +70,7 @@ namespace Tests
             Assert.Equal(7, got.Count);
         }
 
-        // Job 3: OnTimer reaches every hooked handler until Dispose unadvises them all.
+        // OnTimer reaches every hooked handler until Dispose unadvises them all.
         [Fact]
         public void OnTimerReachesHookedHandlerUntilDisposed()
         {

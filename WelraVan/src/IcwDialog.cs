@@ -1,5 +1,3 @@
-using Microsoft.Win32;
-using System;
 using System.Runtime.InteropServices;
 
 
@@ -23,7 +21,7 @@ namespace WelraVan {
         SW_SHOWNA = 8,
         SW_SHOWNOACTIVATE = 4,
         SW_SHOWNORMAL = 1
-    } ;
+    }
 
     /// <summary>
     /// HELP_CONTENTS/HELP_INDEX (3) and HELP_SETCONTENTS/HELP_SETINDEX (5) are aliases; ToString on
@@ -46,7 +44,7 @@ namespace WelraVan {
         HELP_SETINDEX = 5,
         HELP_SETWINPOS = 515,
         HELP_FINDER = 11
-    } ;
+    }
 
     #endregion
 
